@@ -99,9 +99,9 @@ public class AboutUsDlgTests
 
 			Environment.SetEnvironmentVariable("PATH", dir);
 			ClickLinks(dlg);
-			string[] lines = File.ReadAllLines(log).Where(l => l.EndsWith(" in AUD.001 func")).ToArray();
-			Assert.Equal(3, lines.Length);
-			Assert.All(urls, u => Assert.Contains("'" + u + "'", File.ReadAllText(log)));
+			string text = File.ReadAllText(log);
+			Assert.Equal(3, text.Split('\n').Count(l => l.EndsWith(" in AUD.001 func")));
+			Assert.All(urls, u => Assert.Contains("'" + u + "'", text));
 			Assert.Same(dlg, _presentor.PresentedViewControllers.Single());
 		}
 		finally

@@ -111,10 +111,7 @@ namespace AppKit
 
 		public NSButton StandardWindowButton(NSWindowButton button)
 		{
-			if (!_buttons.ContainsKey(button))
-			{
-				_buttons[button] = new NSButton();
-			}
+			_buttons.TryAdd(button, new NSButton());
 			return _buttons[button];
 		}
 	}
