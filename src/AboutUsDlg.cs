@@ -115,7 +115,7 @@ namespace MacMBoxExport
 			{
 				// Opens the URL through the shell. A failure is only logged and the dialog stays
 				// open.
-				System.Diagnostics.Process.Start(new ProcessStartInfo(Constants.WEBSITE) { UseShellExecute = true });
+				Process.Start(new ProcessStartInfo(Constants.WEBSITE) { UseShellExecute = true });
 			}
 			catch (Exception ex)
 			{
@@ -134,7 +134,7 @@ namespace MacMBoxExport
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(new ProcessStartInfo(Constants.SUPPORTURL) { UseShellExecute = true });
+				Process.Start(new ProcessStartInfo(Constants.SUPPORTURL) { UseShellExecute = true });
 			}
 			catch (Exception ex)
 			{
@@ -153,7 +153,7 @@ namespace MacMBoxExport
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(new ProcessStartInfo(Constants.BUYURL) { UseShellExecute = true });
+				Process.Start(new ProcessStartInfo(Constants.BUYURL) { UseShellExecute = true });
 			}
 			catch (Exception ex)
 			{
